@@ -31,7 +31,7 @@ class CodedLightDataHandler : FeatureDataHandlerBase, IFileDataHandler
     }
 
     public CodedLightDataHandler(FeatureViewModel viewModel)
-        : base(viewModel, FeatureSet.CodedLight)
+        : base(viewModel, FeatureSet.CodedLight.FeatureId)
     {
 
     }

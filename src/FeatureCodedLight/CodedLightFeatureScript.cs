@@ -1,9 +1,6 @@
 using CommLayer;
-using CommLayer.LowLevelCommunicationInfo.AutomationRpc;
-using CommLayer.LowLevelCommunicationInfo.Devices;
 using CommLayerInterface;
 using DeviceLayerInterface;
-using Modbus;
 using NetworkLayout;
 using Utility;
 

@@ -1,7 +1,6 @@
 using CommLayer;
 using CommLayerInterface;
 using FeatureGenerics;
-using FeatureGenerics.RootScripts;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
 using Utility;

@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.ViewModel.InputContracts;
-using FeatureGenerics.ViewModel.Inputs;
 
 namespace FeatureCodedLight
 {
