@@ -1,6 +1,5 @@
 // Stands in for the host program's FeatureGenerics library: only the members that the plug-in uses.
 
-using System;
 using System.Collections.Generic;
 using System.Data;
 using CommLayer;
@@ -10,7 +9,6 @@ using FeatureGenerics.ViewModel;
 using DeviceLayerInterface;
 using NetworkLayout;
 using Utility;
-using Utility.Types;
 
 namespace FeatureGenerics
 {
