@@ -26,8 +26,7 @@ namespace FeatureCodedLight
 
         public override object Clone()
         {
-            CodedLightViewModelData newModel = new CodedLightViewModelData(this);
-            return newModel;
+            return new CodedLightViewModelData(this);
         }
 
         public override bool EqualsViewModelFromDevice(FeatureViewModel other, bool compareEnable, bool compareConfiguration)
