@@ -12,7 +12,7 @@ using Utility.Types;
 /// </summary>
 abstract class CodedLightScriptBase : FeatureScript
 {
-    protected abstract void OnReadNode(NetworkLayout.NetworkNode node);
+    protected abstract void OnReadNode(NetworkNode node);
     protected abstract void OnWriteNode(bool enabled, NetworkNode node);
 
     /// <param name="commManager">Communication Manager to be used to ensure lock exclusivity from other plugins.</param>

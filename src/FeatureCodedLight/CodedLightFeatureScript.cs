@@ -18,7 +18,7 @@ namespace FeatureCodedLight
         /// Leaves the table empty, so a read through this script gives no row and reading row 0
         /// would throw.
         /// </summary>
-        protected override void OnReadNode(NetworkLayout.NetworkNode node)
+        protected override void OnReadNode(NetworkNode node)
         {
             // clear out any old data
             FeatureData[FeatureSet.CodedLight.Enabled].Clear();
