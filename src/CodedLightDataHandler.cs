@@ -60,10 +60,10 @@ class CodedLightDataHandler : FeatureDataHandlerBase, IFileDataHandler
             FeatureItemData boolItem;
 
             // Save the coded light enabled state
-            DataTable boolTable1 = new DataTable(FeatureSet.CodedLight.Enabled);
-            boolTable1.Columns.Add(FeatureSet.CodedLight.Enabled, typeof(Boolean));
-            boolTable1.Rows.Add(csCodedLightViewModelData.FeatureEnabled);
-            boolItem = new FeatureItemData { ItemName = FeatureSet.CodedLight.Enabled, FeatureData = boolTable1 };
+            DataTable boolTable = new DataTable(FeatureSet.CodedLight.Enabled);
+            boolTable.Columns.Add(FeatureSet.CodedLight.Enabled, typeof(Boolean));
+            boolTable.Rows.Add(csCodedLightViewModelData.FeatureEnabled);
+            boolItem = new FeatureItemData { ItemName = FeatureSet.CodedLight.Enabled, FeatureData = boolTable };
             featureData.ItemData.Add(boolItem.ItemName, boolItem);
         }
         return featureData;
